@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using XRite.UI;
-using XRite.UI.Scalable;
 using XRite.UI.Scalable.Control;
 using XRite.UI.Scalable.Form;
 using ProjectLibrary;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using XRite.UI;
 using Color=System.Drawing.Color;
-using XRite;
 using XRite.UI.Scalable.Control;
 
 namespace ProjectEditor

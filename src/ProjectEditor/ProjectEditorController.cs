@@ -192,13 +192,13 @@ namespace ProjectEditor
             {
                 try
                 {
-                    if (EColorbarLocation.BELOW.ToString().Equals(m_projectEditorModel.GetLastColorBarTopLocation()))
+                    if (EColorbarLocation.ColorbarOnTail.ToString().Equals(m_projectEditorModel.GetLastColorBarTopLocation()))
                     {
-                        m_cbTop.ColorBarLocation = EColorbarLocation.BELOW;
+                        m_cbTop.ColorBarLocation = EColorbarLocation.ColorbarOnTail;
                     }
                     else
                     {
-                        m_cbTop.ColorBarLocation = EColorbarLocation.ABOVE;
+                        m_cbTop.ColorBarLocation = EColorbarLocation.ColorbarOnGripper;
                     }
                 }
                 catch (Exception ex)
@@ -210,13 +210,13 @@ namespace ProjectEditor
                 {
                     if (m_projectEditorModel.IsPerfectedPress(project.StrPress))
                     {
-                        if (EColorbarLocation.BELOW.ToString().Equals(m_projectEditorModel.GetLastColorBarBottomLocation()))
+                        if (EColorbarLocation.ColorbarOnTail.ToString().Equals(m_projectEditorModel.GetLastColorBarBottomLocation()))
                         {
-                            m_cbBottom.ColorBarLocation = EColorbarLocation.BELOW;
+                            m_cbBottom.ColorBarLocation = EColorbarLocation.ColorbarOnTail;
                         }
                         else
                         {
-                            m_cbBottom.ColorBarLocation = EColorbarLocation.ABOVE;
+                            m_cbBottom.ColorBarLocation = EColorbarLocation.ColorbarOnGripper;
                         }
                     }
                 }

@@ -419,9 +419,9 @@ namespace ProjectEditor
 			int inkUnitCount = NumberOfFrontInkUnits(pressName);
 			string[] frontInkUnitLabels = new string[inkUnitCount];
 			int lowestNumber = 1;
-			// On a perfected press the front units are numbered from just past the tumbler; for
+			// On a web perfector the front units are numbered from just past the tumbler; for
 			// example a tumbler location of 4 gives front labels 5, 6, 7 and so on.
-			if (press.GetPressType() == EPressType.ePerfectedPress)
+			if (press.GetPressType() == EPressType.ePerfectedWeb)
 			{
 				lowestNumber = ((PressPerfected)press).TumblerLocation + 1;
 			}
@@ -440,9 +440,8 @@ namespace ProjectEditor
 			int inkUnitCount = NumberOfBackInkUnits(pressName);
 			string[] backInkUnitLabels = new string[inkUnitCount];
 			int lowestNumber = 1;
-			// Here the offset is applied for a variable perfecting press instead, so the two label
-			// methods key off different press types.
-			if (press.GetPressType() == EPressType.eVariPerfectingPress)
+			// On a sheet-fed perfector the back units are the ones past the tumbler instead.
+			if (press.GetPressType() == EPressType.ePerfected)
 			{
 				lowestNumber = ((PressPerfected)press).TumblerLocation + 1;
 			}

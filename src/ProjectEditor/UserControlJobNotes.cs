@@ -59,6 +59,10 @@ namespace ProjectEditor
                 {
                     m_listBoxTouchScreenScrollUserControlDest = new GenericGUI.ListBox.ListBoxTouchScreenScrollUserControl();
                 }
+                m_listBoxTouchScreenScrollUserControlSource.SetBounds(m_lblSourceNotes.Left, m_lblSourceNotes.Bottom + 4, 250, 300);
+                m_listBoxTouchScreenScrollUserControlDest.SetBounds(m_lblDestNotes.Left, m_lblDestNotes.Bottom + 4, 250, 300);
+                Controls.Add(m_listBoxTouchScreenScrollUserControlSource);
+                Controls.Add(m_listBoxTouchScreenScrollUserControlDest);
 
                 // Both lists share one handler, so the host gets the same parameterless event from
                 // either side. It must read SelectedIndexSource and SelectedIndexDest to learn

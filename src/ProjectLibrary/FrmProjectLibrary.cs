@@ -72,6 +72,9 @@ namespace ProjectLibrary
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmProjectLibrary));
+			this.m_libraryUserControl = new LibraryUserControl();
+			this.m_libraryUserControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.Controls.Add(this.m_libraryUserControl);
 			this.AccessibleDescription = resources.GetString("$this.AccessibleDescription");
 			this.AccessibleName = resources.GetString("$this.AccessibleName");
 			this.AutoScaleBaseSize = ((System.Drawing.Size)(resources.GetObject("$this.AutoScaleBaseSize")));

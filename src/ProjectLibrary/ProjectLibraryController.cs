@@ -6,7 +6,6 @@ using ATSIICore.Profiling;
 using ColorBar;
 using GenericGUI;
 using JobData;
-using JobTypeEditor;
 using JobTypeLibrary;
 using LibraryUI;
 using PressLibrary.Data;

@@ -5,7 +5,7 @@ namespace ProjectEditor.PaperColorChooser
     using ATSIICore.Targets;
     using ColorBar;
     using ColorLibrary.UI;
-    using AlraLio.UI;
+    using XRite.UI;
 
     /// <summary>
     /// Controller for selecting paper colors
@@ -24,7 +24,7 @@ namespace ProjectEditor.PaperColorChooser
 
         #region Constructors and destructors
 
-        public PaperColorChooserController(FrmPaperColorChooser frmPaperColorChooser, ColorDataSourceFactory colorDataSourceFactory, AlraLio.ColorEnumerations.EIllumObs illumObs, AlraLio.ColorEnumerations.EDensityStatus densityStatus, ColorLibraryControllerConstructor colorLibraryControllerConstructor, EApplicationType applicationType, ATS2IniFile ats2INIFile)
+        public PaperColorChooserController(FrmPaperColorChooser frmPaperColorChooser, ColorDataSourceFactory colorDataSourceFactory, XRite.ColorEnumerations.EIllumObs illumObs, XRite.ColorEnumerations.EDensityStatus densityStatus, ColorLibraryControllerConstructor colorLibraryControllerConstructor, EApplicationType applicationType, ATS2IniFile ats2INIFile)
         {
             m_frmPaperColorChooser = frmPaperColorChooser;
 

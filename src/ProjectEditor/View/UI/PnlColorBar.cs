@@ -4,17 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ATSIICore.Jobs;
-using ATSIICore.LocalizationResourceClasses;
-using ATSIICore.MPP;
 using ATSIICore.UI.ColorBars;
-using ATSIICore.UI.Scalable.Control;
 using ATSIICore.WideTolerance;
 using ATSIICore.WideTolerance.UI;
 using ProjectLibrary;
 using XRite.UI;
-using XRite.UI.Components;
 using XRite.UI.Enums;
-using XRite.UI.Scalable;
 using XRite.UI.Scalable.Control;
 using XRite.Utility;
 

@@ -1,0 +1,9 @@
+namespace ATSIICore.JobLoading
+{
+    /// <summary>
+    /// Loads presses for jobs; only a parameter type here.
+    /// </summary>
+    public class PressLoader
+    {
+    }
+}

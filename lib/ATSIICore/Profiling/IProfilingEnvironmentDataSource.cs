@@ -1,0 +1,10 @@
+namespace ATSIICore.Profiling
+{
+    /// <summary>
+    /// The profiling environments of the installation.
+    /// </summary>
+    public interface IProfilingEnvironmentDataSource
+    {
+        ProfilingEnvironmentItem[] ListEnvironments();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ATSIICore.Profiling
+{
+    /// <summary>
+    /// The profiling options of the installation.
+    /// </summary>
+    public interface IProfilingOptionsDataSource
+    {
+        ProfilingOptionsItem[] ListOptions();
+    }
+}
