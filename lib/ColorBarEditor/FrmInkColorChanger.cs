@@ -55,6 +55,7 @@ namespace ColorBarEditor
             m_colorLibraryUserControl = new ColorLibraryUserControl();
             m_colorLibraryUserControl.Name = "m_colorLibraryUserControl";
             m_colorLibraryUserControl.SetBounds(16, 52, 868, 392);
+            m_colorLibraryUserControl.SetColorBoxText("Inks");
 
             m_lblInkWells = new Label();
             m_lblInkWells.Name = "m_lblInkWells";

@@ -58,6 +58,8 @@ namespace ColorBarEditor
             {
                 m_model.SetInk(index, targetColor);
                 ShowInkWell(index);
+                // The same ink can then be chosen for the next well.
+                m_frmInkColorChanger.ColorLibraryUserControl.ClearColorSelection();
             }
         }
 

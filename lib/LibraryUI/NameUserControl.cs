@@ -14,6 +14,7 @@ namespace LibraryUI
         protected Label m_lblName;
         protected Button m_btnEditBoxName;
         private TextBox m_txtName;
+        private string m_strItemName;
 
         public NameUserControl()
         {
@@ -21,16 +22,17 @@ namespace LibraryUI
         }
 
         /// <summary>
-        /// The name shown or typed, without leading or trailing blanks.
+        /// The name given, or the name typed without leading or trailing blanks.
         /// </summary>
         public string ItemName
         {
             get
             {
-                return m_txtName.Text.Trim();
+                return m_strItemName;
             }
             set
             {
+                m_strItemName = value;
                 m_txtName.Text = value;
                 m_btnEditBoxName.Text = value;
             }
@@ -64,6 +66,11 @@ namespace LibraryUI
 
         private void OnNameTextChanged(object sender, EventArgs e)
         {
+            // Only typing changes the name; the text put in by ItemName leaves it as it was given.
+            if (m_txtName.Text != (m_strItemName ?? ""))
+            {
+                m_strItemName = m_txtName.Text.Trim();
+            }
             m_btnEditBoxName.Text = m_txtName.Text;
         }
 

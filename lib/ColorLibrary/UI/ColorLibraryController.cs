@@ -1,35 +1,24 @@
+using System.Collections;
 using ColorBar;
 
 namespace ColorLibrary.UI
 {
     /// <summary>
-    /// Fills a ColorLibraryUserControl from its model: the libraries, and the colours of the patch
-    /// type in the library the user chooses. The first library is chosen at the start.
+    /// Fills a ColorLibraryUserControl from its model with the libraries that hold colours of the
+    /// patch type, each with those colours.
     /// </summary>
     public class ColorLibraryController
     {
-        private readonly ColorLibraryUserControl m_userControl;
-        private readonly ColorLibraryModel m_model;
-        private readonly EPatchType m_patchType;
-
         public ColorLibraryController(ColorLibraryUserControl userControl, ColorLibraryModel model, EPatchType patchType)
         {
-            m_userControl = userControl;
-            m_model = model;
-            m_patchType = patchType;
-
-            m_userControl.eLibrarySelectedEventHandler += LibrarySelectedEventHandler;
-            System.Collections.ArrayList libraryNames = m_model.GetLibraryNames();
-            m_userControl.SetLibraryNames(libraryNames);
-            if (libraryNames.Count > 0)
+            foreach (string strLibraryName in model.GetLibraryNames())
             {
-                m_userControl.SelectLibrary(0);
+                ArrayList targetColors = model.GetTargetColors(strLibraryName, patchType);
+                if (targetColors.Count > 0)
+                {
+                    userControl.AddLibrary(strLibraryName, targetColors);
+                }
             }
-        }
-
-        private void LibrarySelectedEventHandler(string strLibraryName)
-        {
-            m_userControl.SetTargetColors(m_model.GetTargetColors(strLibraryName, m_patchType));
         }
     }
 }

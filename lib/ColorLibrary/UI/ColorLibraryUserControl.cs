@@ -16,9 +16,6 @@ namespace ColorLibrary.UI
         public delegate void TargetColorSelectedEventHandler(TargetColor tc);
         public event TargetColorSelectedEventHandler eTargetColorSelectedEventHandler;
 
-        public delegate void LibrarySelectedEventHandler(string strLibraryName);
-        public event LibrarySelectedEventHandler eLibrarySelectedEventHandler;
-
         private const int CAPTION_HEIGHT = 24;
         private const int GAP = 6;
 
@@ -26,10 +23,10 @@ namespace ColorLibrary.UI
         private System.Windows.Forms.ListBox m_lstLibraries;
         private Label m_lblColors;
         private System.Windows.Forms.ListBox m_lstColors;
-        private ArrayList m_targetColors = new ArrayList();
+        private readonly ArrayList m_libraryNames = new ArrayList();
+        private readonly Hashtable m_targetColorsByLibrary = new Hashtable();
         private bool m_bProcessColorsVisible = true;
         private bool m_bFillingColors;
-        private bool m_bColorSelectionChanged;
 
         public ColorLibraryUserControl()
         {
@@ -45,53 +42,74 @@ namespace ColorLibrary.UI
         }
 
         /// <summary>
-        /// False leaves the process colours out of the colour list.
+        /// False leaves the process colours out of the colour lists, and the libraries that hold
+        /// only process colours out of the library list.
         /// </summary>
         public bool ProcessColorsVisible
         {
             set
             {
                 m_bProcessColorsVisible = value;
-                ShowTargetColors();
+                ShowLibraries();
             }
         }
 
-        public void SetLibraryNames(ArrayList libraryNames)
+        /// <summary>
+        /// Adds a library with its colours (TargetColor). The first library shown is selected.
+        /// </summary>
+        public void AddLibrary(string strLibraryName, ArrayList targetColors)
         {
+            m_libraryNames.Add(strLibraryName);
+            m_targetColorsByLibrary[strLibraryName] = targetColors;
+            ShowLibraries();
+        }
+
+        private bool IsShown(TargetColor tc)
+        {
+            return m_bProcessColorsVisible || !tc.IsProcessColor;
+        }
+
+        /// <summary>
+        /// Lists the libraries with a colour to show, keeping the selected one selected when it stays.
+        /// </summary>
+        private void ShowLibraries()
+        {
+            object selected = m_lstLibraries.SelectedItem;
+            m_lstLibraries.BeginUpdate();
             m_lstLibraries.Items.Clear();
-            foreach (object name in libraryNames)
+            foreach (string strLibraryName in m_libraryNames)
             {
-                m_lstLibraries.Items.Add(name);
+                foreach (TargetColor tc in (ArrayList)m_targetColorsByLibrary[strLibraryName])
+                {
+                    if (IsShown(tc))
+                    {
+                        m_lstLibraries.Items.Add(strLibraryName);
+                        break;
+                    }
+                }
             }
-        }
+            m_lstLibraries.EndUpdate();
 
-        /// <summary>
-        /// Selects a library as if the user chose it.
-        /// </summary>
-        public void SelectLibrary(int index)
-        {
+            int index = (selected != null) ? m_lstLibraries.Items.IndexOf(selected) : -1;
+            if (index < 0 && m_lstLibraries.Items.Count > 0)
+            {
+                index = 0;
+            }
             m_lstLibraries.SelectedIndex = index;
-        }
-
-        /// <summary>
-        /// The colours (TargetColor) of the chosen library; none is selected.
-        /// </summary>
-        public void SetTargetColors(ArrayList targetColors)
-        {
-            m_targetColors = targetColors;
             ShowTargetColors();
         }
 
         private void ShowTargetColors()
         {
+            ArrayList targetColors = (m_lstLibraries.SelectedItem != null) ? (ArrayList)m_targetColorsByLibrary[m_lstLibraries.SelectedItem] : new ArrayList();
             m_bFillingColors = true;
             try
             {
                 m_lstColors.BeginUpdate();
                 m_lstColors.Items.Clear();
-                foreach (TargetColor tc in m_targetColors)
+                foreach (TargetColor tc in targetColors)
                 {
-                    if (m_bProcessColorsVisible || !tc.IsProcessColor)
+                    if (IsShown(tc))
                     {
                         m_lstColors.Items.Add(tc);
                     }
@@ -106,41 +124,24 @@ namespace ColorLibrary.UI
 
         private void OnLibrarySelected(object sender, EventArgs e)
         {
-            LibrarySelectedEventHandler handler = eLibrarySelectedEventHandler;
-            if (m_lstLibraries.SelectedIndex >= 0 && handler != null)
-            {
-                handler((string)m_lstLibraries.SelectedItem);
-            }
+            ShowTargetColors();
         }
 
         private void OnColorSelected(object sender, EventArgs e)
         {
-            if (!m_bFillingColors)
+            TargetColorSelectedEventHandler handler = eTargetColorSelectedEventHandler;
+            if (!m_bFillingColors && m_lstColors.SelectedIndex >= 0 && handler != null)
             {
-                m_bColorSelectionChanged = true;
-                FireTargetColorSelected();
+                handler((TargetColor)m_lstColors.SelectedItem);
             }
         }
 
         /// <summary>
-        /// A click on the colour already selected chooses it again (for another ink well, say).
+        /// Leaves no colour selected, so that choosing the same colour again is a new choice.
         /// </summary>
-        private void OnColorClicked(object sender, MouseEventArgs e)
+        public void ClearColorSelection()
         {
-            if (!m_bColorSelectionChanged && m_lstColors.IndexFromPoint(e.Location) == m_lstColors.SelectedIndex)
-            {
-                FireTargetColorSelected();
-            }
-            m_bColorSelectionChanged = false;
-        }
-
-        private void FireTargetColorSelected()
-        {
-            TargetColorSelectedEventHandler handler = eTargetColorSelectedEventHandler;
-            if (m_lstColors.SelectedIndex >= 0 && handler != null)
-            {
-                handler((TargetColor)m_lstColors.SelectedItem);
-            }
+            m_lstColors.SelectedIndex = -1;
         }
 
         private void OnDrawColor(object sender, DrawItemEventArgs e)
@@ -216,7 +217,6 @@ namespace ColorLibrary.UI
             m_lstColors.ItemHeight = 32;
             m_lstColors.DrawItem += new DrawItemEventHandler(OnDrawColor);
             m_lstColors.SelectedIndexChanged += new EventHandler(OnColorSelected);
-            m_lstColors.MouseClick += new MouseEventHandler(OnColorClicked);
 
             Controls.Add(m_lblLibraries);
             Controls.Add(m_lstLibraries);

@@ -23,6 +23,7 @@ namespace ATSIICore.UI.ColorBars
 
         public PnlColorBarGripperTail()
         {
+            SuspendLayout();
             m_btnGripper = CreateButton("m_btnGripper", "Gripper");
             m_btnGripper.Click += new EventHandler(OnGripperClick);
             m_btnTail = CreateButton("m_btnTail", "Tail");
@@ -30,6 +31,7 @@ namespace ATSIICore.UI.ColorBars
             Name = "PnlColorBarGripperTail";
             Size = new Size(240, 48);
             ShowChosen(m_btnGripper);
+            ResumeLayout(false);
         }
 
         public void SetColorbarLocation(EColorbarLocation location)
@@ -51,6 +53,10 @@ namespace ATSIICore.UI.ColorBars
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
+            if (m_btnTail == null)
+            {
+                return;
+            }
             const int GAP = 4;
             Rectangle area = ClientRectangle;
             if (StackButtons)

@@ -7,7 +7,7 @@ namespace XRite.Utility.IniFile
     /// <summary>
     /// An INI text file on disk: read when opened, written again at once on every change.
     /// </summary>
-    public class DiskIniFile : MemoryIniFile
+    internal class DiskIniFile : MemoryIniFile
     {
         private readonly string m_path;
 

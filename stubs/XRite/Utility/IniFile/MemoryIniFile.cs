@@ -10,7 +10,7 @@ namespace XRite.Utility.IniFile
     /// The sections and keys of one INI file, kept in memory; parses and writes the plain
     /// "[section]" / "key=value" text form. Section and key names are case-insensitive.
     /// </summary>
-    public class MemoryIniFile : IIniFile
+    internal class MemoryIniFile : IIniFile
     {
         private readonly List<string> m_sectionOrder = new List<string>();
         private readonly Dictionary<string, List<KeyValuePair<string, string>>> m_sections =
