@@ -3,30 +3,10 @@ namespace ATSIICore.Profiling
     /// <summary>
     /// A profiling options choice of the installation.
     /// </summary>
-    public class ProfilingOptionsItem
+    public class ProfilingOptionsItem : ProfilingItem
     {
-        private readonly int m_iID;
-        private readonly string m_strName;
-
-        public ProfilingOptionsItem(int id, string name)
+        public ProfilingOptionsItem(int id, string name) : base(id, name)
         {
-            m_iID = id;
-            m_strName = name;
-        }
-
-        public int ID
-        {
-            get { return m_iID; }
-        }
-
-        public string Name
-        {
-            get { return m_strName; }
-        }
-
-        public override string ToString()
-        {
-            return m_strName;
         }
     }
 }
