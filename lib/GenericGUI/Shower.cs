@@ -62,7 +62,26 @@ namespace GenericGUI
         /// </summary>
         public virtual DialogResult PopupDialogAndBlock(Form form)
         {
-            return form.ShowDialog(m_frmParent);
+            bool bParentEnabled = m_frmParent != null && m_frmParent.Enabled;
+            // A dialog that hides itself (the job notes' Close) ends with Cancel, as on .NET; on
+            // Mono the screens behind it would stay disabled.
+            EventHandler onHidden = delegate
+            {
+                if (!form.Visible && form.Modal && form.DialogResult == DialogResult.None)
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            form.VisibleChanged += onHidden;
+            DialogResult result = form.ShowDialog(m_frmParent);
+            form.VisibleChanged -= onHidden;
+            // Mono leaves the parent disabled when the dialog was disposed (the editor's Done and
+            // Cancel) instead of closed.
+            if (bParentEnabled && form.IsDisposed)
+            {
+                m_frmParent.Enabled = true;
+            }
+            return result;
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace XRite.UI.Scalable.Form
                 {
                     m_lblClose.Location = DefaultCloseLabelLocation();
                 }
-                m_btnHelp.Location = new Point(m_lblClose.Left - 8 - m_btnHelp.Width, m_btnClose.Top);
+                m_btnHelp.Location = DefaultHelpButtonLocation();
             }
         }
 
@@ -223,12 +223,21 @@ namespace XRite.UI.Scalable.Form
         {
             m_btnClose.Location = DefaultCloseButtonLocation();
             m_lblClose.Location = DefaultCloseLabelLocation();
-            m_btnHelp.Location = new Point(m_lblClose.Left - 8 - m_btnHelp.Width, m_btnClose.Top);
+            m_btnHelp.Location = DefaultHelpButtonLocation();
         }
 
         private Point DefaultCloseButtonLocation()
         {
             return new Point(ClientSize.Width - CloseButtonSize.Width - 4, (TitleStripHeight - CloseButtonSize.Height) / 2);
+        }
+
+        /// <summary>
+        /// In the title strip, left of where the close button sits by default, even when a dialog
+        /// places its close button elsewhere (the editor and the paper picker put it at the bottom).
+        /// </summary>
+        private Point DefaultHelpButtonLocation()
+        {
+            return new Point(DefaultCloseLabelLocation().X - 8 - CloseButtonSize.Width, (TitleStripHeight - CloseButtonSize.Height) / 2);
         }
 
         private Point DefaultCloseLabelLocation()

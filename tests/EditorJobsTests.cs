@@ -1,0 +1,438 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ATSIICore;
+using ATSIICore.Jobs;
+using ATSIICore.Targets;
+using ATSIICore.WideTolerance;
+using ColorBarEditor;
+using ColorLibrary.UI;
+using JobData;
+using LibraryUI;
+using NUnit.Framework;
+using ProjectEditor;
+using ProjectEditor.PaperColorChooser;
+using ProjectEditor.View.UI;
+using XRite.ColorEnumerations;
+
+namespace Tests
+{
+    /// <summary>
+    /// The jobs of the Project Template Editor, opened from the library screen with Create or Edit
+    /// and driven as a user drives it, and the rules those jobs rest on.
+    /// </summary>
+    [TestFixture]
+    public class EditorJobsTests
+    {
+        private const string STRAIGHT = "Straight 4-Colour Sheet-fed";
+        private const string SHEET_FED = "Sheet-fed Perfector 8";
+        private const string WEB = "Web Perfector 8";
+        private const string PERFECTOR_TEMPLATE = "Perfector 5/3 with Spots";
+
+        private LibraryScreen m_screen;
+
+        [SetUp]
+        public void SetUp()
+        {
+            m_screen = new LibraryScreen();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            m_screen.Dispose();
+        }
+
+        [Test]
+        public void E1_PressChoiceSetsTheTabsAndTheInkUnitLabels()
+        {
+            Create("E1", editor =>
+            {
+                CollectionAssert.AreEqual(new[] { STRAIGHT, SHEET_FED, WEB }, Items(UI.Field<Control>(UI.Find<NamePressUserControl>(editor), "m_lbxPress")));
+                editor.ProjectEditorUserControl.PressItem = STRAIGHT;
+                CollectionAssert.AreEqual(new[] { "Top Side" }, TabTitles(editor));
+                editor.ProjectEditorUserControl.PressItem = SHEET_FED;
+                CollectionAssert.AreEqual(new[] { "Top Side", "Bottom Side" }, TabTitles(editor));
+                CollectionAssert.AreEqual(new[] { "1", "2", "3", "4", "5" }, InkUnitLabels(Side(editor, 0)));
+                CollectionAssert.AreEqual(new[] { "6", "7", "8" }, InkUnitLabels(Side(editor, 1)));
+                editor.ProjectEditorUserControl.PressItem = WEB;
+                CollectionAssert.AreEqual(new[] { "4", "5", "6", "7", "8" }, InkUnitLabels(Side(editor, 0)));
+                CollectionAssert.AreEqual(new[] { "1", "2", "3" }, InkUnitLabels(Side(editor, 1)));
+                Cancel(editor);
+            });
+        }
+
+        [Test]
+        public void E2_ColourBarsOfBothTiersAndTheLocationOfEachSideAreStoredAndANewTemplateStartsAtThem()
+        {
+            Edit(PERFECTOR_TEMPLATE, editor =>
+            {
+                PnlColorBar top = Side(editor, 0);
+                string[] bars = { "CMYK Solids 5mm", "CMYK Solids and Tints 5mm", "CMYK and 2 Spot 6mm", "Gray Balance 4mm", "Paper and Solids 3mm" };
+                CollectionAssert.AreEqual(bars, Items(UI.Field<Control>(top, "m_ctrllstbxColorBarTier1")));
+                CollectionAssert.AreEqual(bars, Items(UI.Field<Control>(top, "m_ctrllstbxColorBarTier2")));
+                top.ShowSelectedColorBars("Gray Balance 4mm", "Paper and Solids 3mm");
+                Side(editor, 1).ShowSelectedColorBars("CMYK Solids 5mm", "CMYK and 2 Spot 6mm");
+                ClickLocation(top, "m_pnlColorBarGripperTail", "m_btnTail");
+                ClickLocation(Side(editor, 1), "m_pnlColorBarGripperTail", "m_btnGripper");
+                Done(editor);
+            });
+            Project stored = m_screen.Load(PERFECTOR_TEMPLATE);
+            Assert.AreEqual(new[] { "Gray Balance 4mm", "Paper and Solids 3mm", "CMYK Solids 5mm", "CMYK and 2 Spot 6mm" },
+                            new[] { stored.StrColorBarFrontTop, stored.StrColorBarFrontBottom, stored.StrColorBarBackTop, stored.StrColorBarBackBottom });
+            Assert.AreEqual(EColorbarLocation.ColorbarOnTail, stored.EColorBarLocationFront);
+            Assert.AreEqual(EColorbarLocation.ColorbarOnGripper, stored.EColorBarLocationBack);
+
+            Create("E2", editor =>
+            {
+                editor.ProjectEditorUserControl.PressItem = WEB;
+                Assert.AreEqual(EColorbarLocation.ColorbarOnTail, Side(editor, 0).ColorBarLocation);
+                Assert.AreEqual(EColorbarLocation.ColorbarOnGripper, Side(editor, 1).ColorBarLocation);
+                Cancel(editor);
+            });
+        }
+
+        [Test]
+        public void E2_WithTheCapricornOptionTheCapricornGripperTailPanelIsShownAndUsed()
+        {
+            string strProgramFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "jtl-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(strProgramFolder, "Options.htm"), "<html><option name=\"Capricorn\" value=\"true\"/></html>");
+            FieldInfo instance = typeof(ApplicationOptions).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic);
+            object shipped = instance.GetValue(null);
+            instance.SetValue(null, Activator.CreateInstance(typeof(ApplicationOptions), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { strProgramFolder }, null));
+            try
+            {
+                Assert.IsFalse(ApplicationOptions.IsProfilingAUIEnable());
+                Edit(PERFECTOR_TEMPLATE, editor =>
+                {
+                    editor.Show();
+                    PnlColorBar top = Side(editor, 0);
+                    Assert.IsTrue(UI.Field<Control>(top, "m_pnlGripperTailCapricorn").Visible);
+                    Assert.IsFalse(UI.Field<Control>(top, "m_pnlColorBarGripperTail").Visible);
+                    ClickLocation(top, "m_pnlGripperTailCapricorn", "m_btnTail");
+                    Done(editor);
+                });
+                Assert.AreEqual(EColorbarLocation.ColorbarOnTail, m_screen.Load(PERFECTOR_TEMPLATE).EColorBarLocationFront);
+            }
+            finally
+            {
+                instance.SetValue(null, shipped);
+                Directory.Delete(strProgramFolder, true);
+            }
+        }
+
+        [Test]
+        public void E3_EachSidesWideToleranceMovesWithinItsRangeAndIsStored()
+        {
+            Edit(PERFECTOR_TEMPLATE, editor =>
+            {
+                Assert.AreEqual(1.5, Side(editor, 0).GetValue());
+                Assert.AreEqual(2, ClickWhileEnabled(Side(editor, 0), "m_btnIncrease", 2));
+                Assert.AreEqual(20, ClickWhileEnabled(Side(editor, 1), "m_btnIncrease", 99));
+                Assert.AreEqual(3.0, Side(editor, 1).GetValue());
+                Assert.AreEqual(10, ClickWhileEnabled(Side(editor, 1), "m_btnDecrease", 10));
+                Done(editor);
+            });
+            Project stored = m_screen.Load(PERFECTOR_TEMPLATE);
+            Assert.AreEqual(1.7, stored.dWideToleranceFactorFront, 1e-9);
+            Assert.AreEqual(2.0, stored.dWideToleranceFactorBack, 1e-9);
+        }
+
+        [Test]
+        public void E7_DoneRefusesNamingTheSideOfAPerfectingPressThenSavesAndCloses()
+        {
+            FrmProjectEditor shown = null;
+            Create("E7", editor =>
+            {
+                shown = editor;
+                Refused(editor, "No press was selected");
+                editor.ProjectEditorUserControl.PressItem = SHEET_FED;
+                Refused(editor, "No top side color bar was selected");
+                Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                Refused(editor, "No top side paper was selected");
+                ChoosePaper(Side(editor, 0), "Coated White");
+                Refused(editor, "No top side ink was selected");
+                ChooseInks(Side(editor, 0), "Warm Red", "Reflex Blue");
+                Refused(editor, "No bottom side color bar was selected");
+                Side(editor, 1).ShowSelectedColorBars(null, "Gray Balance 4mm");
+                Refused(editor, "No bottom side paper was selected");
+                ChoosePaper(Side(editor, 1), "Newsprint");
+                Refused(editor, "Bottom Paper's Illuminant Observer or Density Status does not match the system settings.");
+                ChoosePaper(Side(editor, 1), "Uncoated Natural");
+                Refused(editor, "No bottom side ink was selected");
+                ChooseInks(Side(editor, 1), "Orange");
+                Refused(editor, "Illuminant Observer or Density Status for Color [Orange] in Color Library [Spot Inks] is invalid for system settings.");
+                ChooseInks(Side(editor, 1), "Green");
+                Done(editor);
+            });
+            Assert.IsTrue(shown.IsDisposed);
+            CollectionAssert.Contains(m_screen.ListedNames(), "E7");
+            Project stored = m_screen.Load("E7");
+            Assert.AreEqual(SHEET_FED, stored.StrPress);
+            Assert.AreEqual(new[] { "Coated White", "Uncoated Natural", "Warm Red", "Reflex Blue", "Green" },
+                            new[] { stored.StrPaperReflColName, stored.StrBackPaperReflColName, stored.ArrStrFrontInkColorNames[0], stored.ArrStrFrontInkColorNames[1], stored.ArrStrBackInkColorNames[0] });
+            Assert.AreEqual(EIllumObs.eIllumD50_2, stored.EIllObs);
+        }
+
+        [Test]
+        public void DoneOnAStraightPressRefusesWithoutNamingASide()
+        {
+            Create("Straight", editor =>
+            {
+                editor.ProjectEditorUserControl.PressItem = STRAIGHT;
+                Refused(editor, "No color bar was selected");
+                Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                Refused(editor, "No paper was selected");
+                ChoosePaper(Side(editor, 0), "Gloss Bright White");
+                Refused(editor, "No ink was selected");
+                ChooseInks(Side(editor, 0), "Warm Red");
+                ChoosePaper(Side(editor, 0), "Newsprint");
+                Refused(editor, "Paper's Illuminant Observer or Density Status does not match the system settings.");
+                Cancel(editor);
+            });
+        }
+
+        [Test]
+        public void DoneAdoptsTheCommonSettingsOfPaperAndInksUnderWhichReflectanceColoursStayValid()
+        {
+            Create("Adopted", editor =>
+            {
+                editor.ProjectEditorUserControl.PressItem = STRAIGHT;
+                Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                ChoosePaper(Side(editor, 0), "Newsprint");
+                ChooseInks(Side(editor, 0), "Orange", "Green", "Violet");
+                NamePressUserControl shown = UI.Find<NamePressUserControl>(editor);
+                Done(editor);
+                Assert.AreEqual("eIllumC", UI.Field<Control>(shown, "m_lblIllumObsValue").Text);
+                Assert.AreEqual(ResourceBundleEDensityStatus.GetResourceBundle().GetString(EDensityStatus.eDS_I),
+                                UI.Field<Control>(shown, "m_lblDensityStatusValue").Text);
+            });
+            CollectionAssert.IsEmpty(m_screen.Shower.Said);
+            Project stored = m_screen.Load("Adopted");
+            Assert.AreEqual(EIllumObs.eIllumC, stored.EIllObs);
+            Assert.AreEqual(EDensityStatus.eDS_I, stored.EDensityStatus);
+            Assert.AreEqual("Green", stored.ArrStrFrontInkColorNames[1]);
+        }
+
+        [Test]
+        public void E8_CancelClosesTheEditorAndSavesNothing()
+        {
+            byte[] before = File.ReadAllBytes(Path.Combine(m_screen.DataFolder, "ProjectTemplates.jtl"));
+            FrmProjectEditor shown = null;
+            Edit("Coated 4-Colour", editor =>
+            {
+                shown = editor;
+                editor.ProjectEditorUserControl.PressItem = SHEET_FED;
+                ClickWhileEnabled(Side(editor, 0), "m_btnIncrease", 3);
+                Cancel(editor);
+            });
+            Assert.IsTrue(shown.IsDisposed);
+            CollectionAssert.AreEqual(before, File.ReadAllBytes(Path.Combine(m_screen.DataFolder, "ProjectTemplates.jtl")));
+            Assert.AreEqual(STRAIGHT, m_screen.Load("Coated 4-Colour").StrPress);
+        }
+
+        [Test]
+        public void ALabColourIsValidOnlyUnderBothItsIlluminantObserverAndItsDensityStatus()
+        {
+            TargetColor lab = TargetColor.CreateSolid("Lab", "Tests", new ColorData(new ColorStructs.CIELABCOORD(50, 0, 0), EIllumObs.eIllumD50_2, EDensityStatus.eDS_T));
+            Assert.IsTrue(DensityStatusAndIllumObsValidator.IsTargetColorValid(lab, EIllumObs.eIllumD50_2, EDensityStatus.eDS_T));
+            Assert.IsFalse(DensityStatusAndIllumObsValidator.IsTargetColorValid(lab, EIllumObs.eIllumD50_2, EDensityStatus.eDS_I));
+            Assert.IsFalse(DensityStatusAndIllumObsValidator.IsTargetColorValid(lab, EIllumObs.eIllumC, EDensityStatus.eDS_T));
+        }
+
+        [Test]
+        public void LabTurnsIntoTheScreenColourClampedToTheGamut()
+        {
+            Assert.AreEqual(Color.FromArgb(255, 255, 255).ToArgb(), LabColor(100, 0, 0).ToArgb());
+            Assert.AreEqual(Color.FromArgb(0, 0, 0).ToArgb(), LabColor(0, 0, 0).ToArgb());
+            Assert.AreEqual(Color.FromArgb(119, 119, 119).ToArgb(), LabColor(50, 0, 0).ToArgb());
+            Color red = LabColor(54.3, 80.8, 69.9);
+            Assert.That(new[] { red.R, red.G, red.B }, Is.EqualTo(new[] { 255, 0, 0 }).Within(2));
+            Assert.AreEqual(Color.FromArgb(0, 255, 0).ToArgb(), LabColor(90, -100, 100).ToArgb());
+        }
+
+        [Test]
+        public void AWideToleranceOutsideItsRangeIsStoredAsTheNearestEnd()
+        {
+            Project project = new Project(true);
+            WideToleranceModel model = new WideToleranceModel(new ProjectWideToleranceFactor(project, false));
+            model.Value = 7.5;
+            Assert.AreEqual(3.0, project.dWideToleranceFactorBack);
+            model.Value = 0.2;
+            Assert.AreEqual(1.0, project.dWideToleranceFactorBack);
+        }
+
+        private static Color LabColor(double l, double a, double b)
+        {
+            return TargetColor.CreateSolid("Lab", "Tests", new ColorData(new ColorStructs.CIELABCOORD(l, a, b), EIllumObs.eIllumD50_2, EDensityStatus.eDS_T)).GetColor();
+        }
+
+        private void Create(string strName, Action<FrmProjectEditor> drive)
+        {
+            m_screen.Shower.Dialogs.Enqueue(form =>
+            {
+                ((FrmChangeName)form).NameUserControl.ItemName = strName;
+                return DialogResult.OK;
+            });
+            Open(drive);
+            m_screen.Click("Create");
+        }
+
+        private void Edit(string strName, Action<FrmProjectEditor> drive)
+        {
+            Open(drive);
+            m_screen.Select(strName);
+            m_screen.Click("Edit");
+        }
+
+        private void Open(Action<FrmProjectEditor> drive)
+        {
+            m_screen.Shower.Dialogs.Enqueue(form =>
+            {
+                drive((FrmProjectEditor)form);
+                return DialogResult.None;
+            });
+        }
+
+        private static void Done(FrmProjectEditor editor)
+        {
+            UI.Click(UI.Field<Control>(editor, "m_btnDone"));
+        }
+
+        private static void Cancel(FrmProjectEditor editor)
+        {
+            UI.Click(UI.Field<Control>(editor, "m_btnClose"));
+        }
+
+        /// <summary>
+        /// Done leaves the editor open and says the message.
+        /// </summary>
+        private void Refused(FrmProjectEditor editor, string strMessage)
+        {
+            m_screen.Shower.Said.Clear();
+            Done(editor);
+            Assert.IsFalse(editor.IsDisposed, strMessage);
+            CollectionAssert.AreEqual(new[] { strMessage }, m_screen.Shower.Said);
+        }
+
+        private static TabControl Tabs(FrmProjectEditor editor)
+        {
+            return UI.Find<TabControl>(editor.ProjectEditorUserControl.ColorBarTabbedPanel);
+        }
+
+        private static List<string> TabTitles(FrmProjectEditor editor)
+        {
+            List<string> titles = new List<string>();
+            foreach (TabPage page in Tabs(editor).TabPages)
+            {
+                titles.Add(page.Text);
+            }
+            return titles;
+        }
+
+        private static PnlColorBar Side(FrmProjectEditor editor, int iTab)
+        {
+            return (PnlColorBar)Tabs(editor).TabPages[iTab].Controls[0];
+        }
+
+        private static List<string> Items(Control list)
+        {
+            List<string> items = new List<string>();
+            foreach (object item in UI.Find<System.Windows.Forms.ListBox>(list).Items)
+            {
+                items.Add(item.ToString());
+            }
+            return items;
+        }
+
+        private static void ClickLocation(PnlColorBar side, string strPanel, string strButton)
+        {
+            UI.Click(UI.Field<Control>(UI.Field<Control>(side, strPanel), strButton));
+        }
+
+        /// <summary>
+        /// Clicks a wide tolerance button of the side up to the given times while it can be clicked.
+        /// </summary>
+        private static int ClickWhileEnabled(PnlColorBar side, string strButton, int iTimes)
+        {
+            Control button = UI.Field<Control>(UI.Field<Control>(side, "m_pnlWideTolerance"), strButton);
+            int iClicks = 0;
+            for (; iClicks < iTimes && button.Enabled; iClicks++)
+            {
+                UI.Click(button);
+            }
+            return iClicks;
+        }
+
+        /// <summary>
+        /// The ink unit labels the ink changer shows for the side's wells; the changer is cancelled.
+        /// </summary>
+        private List<string> InkUnitLabels(PnlColorBar side)
+        {
+            List<string> labels = new List<string>();
+            m_screen.Shower.Dialogs.Enqueue(form =>
+            {
+                InkWellSelectionUserControl wells = ((FrmInkColorChanger)form).InkWellSelectionUserControl;
+                for (int i = 0; i < UI.Field<int>(wells, "m_iVisibleInkWells"); i++)
+                {
+                    labels.Add(UI.Field<Label>(wells.Controls[i], "m_lblUnit").Text);
+                }
+                return DialogResult.Cancel;
+            });
+            UI.Click(UI.Field<Control>(side, "m_btnInks"));
+            return labels;
+        }
+
+        /// <summary>
+        /// Picks a paper colour in the paper picker of the side and clicks OK.
+        /// </summary>
+        private void ChoosePaper(PnlColorBar side, string strColor)
+        {
+            m_screen.Shower.Dialogs.Enqueue(form =>
+            {
+                ChooseColor(UI.Field<ColorLibraryUserControl>(form, "m_colorLibraryUserControl"), "Papers", strColor);
+                UI.Click(UI.Field<Control>(form, "m_BtnOK"));
+                return DialogResult.OK;
+            });
+            UI.Click(UI.Field<Control>(side, "m_btnPaper"));
+        }
+
+        /// <summary>
+        /// Puts the given spot inks into the side's first wells in the ink changer and clicks OK.
+        /// </summary>
+        private void ChooseInks(PnlColorBar side, params string[] inks)
+        {
+            m_screen.Shower.Dialogs.Enqueue(form =>
+            {
+                FrmInkColorChanger changer = (FrmInkColorChanger)form;
+                for (int i = 0; i < inks.Length; i++)
+                {
+                    UI.Click(changer.InkWellSelectionUserControl.Controls[i]);
+                    ChooseColor(changer.ColorLibraryUserControl, "Spot Inks", inks[i]);
+                }
+                UI.Click(UI.Field<Control>(changer, "m_btnOK"));
+                return DialogResult.OK;
+            });
+            UI.Click(UI.Field<Control>(side, "m_btnInks"));
+        }
+
+        private static void ChooseColor(ColorLibraryUserControl library, string strLibrary, string strColor)
+        {
+            System.Windows.Forms.ListBox libraries = UI.Field<System.Windows.Forms.ListBox>(library, "m_lstLibraries");
+            libraries.SelectedIndex = libraries.Items.IndexOf(strLibrary);
+            System.Windows.Forms.ListBox colors = UI.Field<System.Windows.Forms.ListBox>(library, "m_lstColors");
+            for (int i = 0; i < colors.Items.Count; i++)
+            {
+                if (((TargetColor)colors.Items[i]).ColorName == strColor)
+                {
+                    colors.SelectedIndex = i;
+                    return;
+                }
+            }
+            Assert.Fail("No colour " + strColor + " in " + strLibrary);
+        }
+    }
+}
