@@ -9,12 +9,9 @@ using ATSIICore.Jobs;
 using ATSIICore.Targets;
 using ATSIICore.WideTolerance;
 using ColorBarEditor;
-using ColorLibrary.UI;
 using JobData;
-using LibraryUI;
 using NUnit.Framework;
 using ProjectEditor;
-using ProjectEditor.PaperColorChooser;
 using ProjectEditor.View.UI;
 using XRite.ColorEnumerations;
 
@@ -25,60 +22,46 @@ namespace Tests
     /// and driven as a user drives it, and the rules those jobs rest on.
     /// </summary>
     [TestFixture]
-    public class EditorJobsTests
+    public class EditorJobsTests : LibraryScreenTest
     {
         private const string STRAIGHT = "Straight 4-Colour Sheet-fed";
         private const string SHEET_FED = "Sheet-fed Perfector 8";
         private const string WEB = "Web Perfector 8";
         private const string PERFECTOR_TEMPLATE = "Perfector 5/3 with Spots";
 
-        private LibraryScreen m_screen;
-
-        [SetUp]
-        public void SetUp()
-        {
-            m_screen = new LibraryScreen();
-        }
-
-        [TearDown]
-        public void TearDown()
-        {
-            m_screen.Dispose();
-        }
-
         [Test]
         public void E1_PressChoiceSetsTheTabsAndTheInkUnitLabels()
         {
-            Create("E1", editor =>
+            m_screen.Create("E1", editor =>
             {
-                CollectionAssert.AreEqual(new[] { STRAIGHT, SHEET_FED, WEB }, Items(UI.Field<Control>(UI.Find<NamePressUserControl>(editor), "m_lbxPress")));
+                CollectionAssert.AreEqual(new[] { STRAIGHT, SHEET_FED, WEB }, UI.Items(UI.Field<Control>(UI.Find<NamePressUserControl>(editor), "m_lbxPress")));
                 editor.ProjectEditorUserControl.PressItem = STRAIGHT;
                 CollectionAssert.AreEqual(new[] { "Top Side" }, TabTitles(editor));
                 editor.ProjectEditorUserControl.PressItem = SHEET_FED;
                 CollectionAssert.AreEqual(new[] { "Top Side", "Bottom Side" }, TabTitles(editor));
-                CollectionAssert.AreEqual(new[] { "1", "2", "3", "4", "5" }, InkUnitLabels(Side(editor, 0)));
-                CollectionAssert.AreEqual(new[] { "6", "7", "8" }, InkUnitLabels(Side(editor, 1)));
+                CollectionAssert.AreEqual(new[] { "1", "2", "3", "4", "5" }, InkUnitLabels(Editor.Side(editor, 0)));
+                CollectionAssert.AreEqual(new[] { "6", "7", "8" }, InkUnitLabels(Editor.Side(editor, 1)));
                 editor.ProjectEditorUserControl.PressItem = WEB;
-                CollectionAssert.AreEqual(new[] { "4", "5", "6", "7", "8" }, InkUnitLabels(Side(editor, 0)));
-                CollectionAssert.AreEqual(new[] { "1", "2", "3" }, InkUnitLabels(Side(editor, 1)));
-                Cancel(editor);
+                CollectionAssert.AreEqual(new[] { "4", "5", "6", "7", "8" }, InkUnitLabels(Editor.Side(editor, 0)));
+                CollectionAssert.AreEqual(new[] { "1", "2", "3" }, InkUnitLabels(Editor.Side(editor, 1)));
+                Editor.Cancel(editor);
             });
         }
 
         [Test]
         public void E2_ColourBarsOfBothTiersAndTheLocationOfEachSideAreStoredAndANewTemplateStartsAtThem()
         {
-            Edit(PERFECTOR_TEMPLATE, editor =>
+            m_screen.Edit(PERFECTOR_TEMPLATE, editor =>
             {
-                PnlColorBar top = Side(editor, 0);
+                PnlColorBar top = Editor.Side(editor, 0);
                 string[] bars = { "CMYK Solids 5mm", "CMYK Solids and Tints 5mm", "CMYK and 2 Spot 6mm", "Gray Balance 4mm", "Paper and Solids 3mm" };
-                CollectionAssert.AreEqual(bars, Items(UI.Field<Control>(top, "m_ctrllstbxColorBarTier1")));
-                CollectionAssert.AreEqual(bars, Items(UI.Field<Control>(top, "m_ctrllstbxColorBarTier2")));
+                CollectionAssert.AreEqual(bars, UI.Items(UI.Field<Control>(top, "m_ctrllstbxColorBarTier1")));
+                CollectionAssert.AreEqual(bars, UI.Items(UI.Field<Control>(top, "m_ctrllstbxColorBarTier2")));
                 top.ShowSelectedColorBars("Gray Balance 4mm", "Paper and Solids 3mm");
-                Side(editor, 1).ShowSelectedColorBars("CMYK Solids 5mm", "CMYK and 2 Spot 6mm");
+                Editor.Side(editor, 1).ShowSelectedColorBars("CMYK Solids 5mm", "CMYK and 2 Spot 6mm");
                 ClickLocation(top, "m_pnlColorBarGripperTail", "m_btnTail");
-                ClickLocation(Side(editor, 1), "m_pnlColorBarGripperTail", "m_btnGripper");
-                Done(editor);
+                ClickLocation(Editor.Side(editor, 1), "m_pnlColorBarGripperTail", "m_btnGripper");
+                Editor.Done(editor);
             });
             Project stored = m_screen.Load(PERFECTOR_TEMPLATE);
             Assert.AreEqual(new[] { "Gray Balance 4mm", "Paper and Solids 3mm", "CMYK Solids 5mm", "CMYK and 2 Spot 6mm" },
@@ -86,12 +69,12 @@ namespace Tests
             Assert.AreEqual(EColorbarLocation.ColorbarOnTail, stored.EColorBarLocationFront);
             Assert.AreEqual(EColorbarLocation.ColorbarOnGripper, stored.EColorBarLocationBack);
 
-            Create("E2", editor =>
+            m_screen.Create("E2", editor =>
             {
                 editor.ProjectEditorUserControl.PressItem = WEB;
-                Assert.AreEqual(EColorbarLocation.ColorbarOnTail, Side(editor, 0).ColorBarLocation);
-                Assert.AreEqual(EColorbarLocation.ColorbarOnGripper, Side(editor, 1).ColorBarLocation);
-                Cancel(editor);
+                Assert.AreEqual(EColorbarLocation.ColorbarOnTail, Editor.Side(editor, 0).ColorBarLocation);
+                Assert.AreEqual(EColorbarLocation.ColorbarOnGripper, Editor.Side(editor, 1).ColorBarLocation);
+                Editor.Cancel(editor);
             });
         }
 
@@ -106,14 +89,14 @@ namespace Tests
             try
             {
                 Assert.IsFalse(ApplicationOptions.IsProfilingAUIEnable());
-                Edit(PERFECTOR_TEMPLATE, editor =>
+                m_screen.Edit(PERFECTOR_TEMPLATE, editor =>
                 {
                     editor.Show();
-                    PnlColorBar top = Side(editor, 0);
+                    PnlColorBar top = Editor.Side(editor, 0);
                     Assert.IsTrue(UI.Field<Control>(top, "m_pnlGripperTailCapricorn").Visible);
                     Assert.IsFalse(UI.Field<Control>(top, "m_pnlColorBarGripperTail").Visible);
                     ClickLocation(top, "m_pnlGripperTailCapricorn", "m_btnTail");
-                    Done(editor);
+                    Editor.Done(editor);
                 });
                 Assert.AreEqual(EColorbarLocation.ColorbarOnTail, m_screen.Load(PERFECTOR_TEMPLATE).EColorBarLocationFront);
             }
@@ -127,14 +110,14 @@ namespace Tests
         [Test]
         public void E3_EachSidesWideToleranceMovesWithinItsRangeAndIsStored()
         {
-            Edit(PERFECTOR_TEMPLATE, editor =>
+            m_screen.Edit(PERFECTOR_TEMPLATE, editor =>
             {
-                Assert.AreEqual(1.5, Side(editor, 0).GetValue());
-                Assert.AreEqual(2, ClickWhileEnabled(Side(editor, 0), "m_btnIncrease", 2));
-                Assert.AreEqual(20, ClickWhileEnabled(Side(editor, 1), "m_btnIncrease", 99));
-                Assert.AreEqual(3.0, Side(editor, 1).GetValue());
-                Assert.AreEqual(10, ClickWhileEnabled(Side(editor, 1), "m_btnDecrease", 10));
-                Done(editor);
+                Assert.AreEqual(1.5, Editor.Side(editor, 0).GetValue());
+                Assert.AreEqual(2, ClickWhileEnabled(Editor.Side(editor, 0), "m_btnIncrease", 2));
+                Assert.AreEqual(20, ClickWhileEnabled(Editor.Side(editor, 1), "m_btnIncrease", 99));
+                Assert.AreEqual(3.0, Editor.Side(editor, 1).GetValue());
+                Assert.AreEqual(10, ClickWhileEnabled(Editor.Side(editor, 1), "m_btnDecrease", 10));
+                Editor.Done(editor);
             });
             Project stored = m_screen.Load(PERFECTOR_TEMPLATE);
             Assert.AreEqual(1.7, stored.dWideToleranceFactorFront, 1e-9);
@@ -145,28 +128,28 @@ namespace Tests
         public void E7_DoneRefusesNamingTheSideOfAPerfectingPressThenSavesAndCloses()
         {
             FrmProjectEditor shown = null;
-            Create("E7", editor =>
+            m_screen.Create("E7", editor =>
             {
                 shown = editor;
                 Refused(editor, "No press was selected");
                 editor.ProjectEditorUserControl.PressItem = SHEET_FED;
                 Refused(editor, "No top side color bar was selected");
-                Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                Editor.Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
                 Refused(editor, "No top side paper was selected");
-                ChoosePaper(Side(editor, 0), "Coated White");
+                m_screen.ChoosePaper(Editor.Side(editor, 0), "Papers", "Coated White");
                 Refused(editor, "No top side ink was selected");
-                ChooseInks(Side(editor, 0), "Warm Red", "Reflex Blue");
+                m_screen.ChooseInks(Editor.Side(editor, 0), 0, "Spot Inks", "Warm Red", "Reflex Blue");
                 Refused(editor, "No bottom side color bar was selected");
-                Side(editor, 1).ShowSelectedColorBars(null, "Gray Balance 4mm");
+                Editor.Side(editor, 1).ShowSelectedColorBars(null, "Gray Balance 4mm");
                 Refused(editor, "No bottom side paper was selected");
-                ChoosePaper(Side(editor, 1), "Newsprint");
+                m_screen.ChoosePaper(Editor.Side(editor, 1), "Papers", "Newsprint");
                 Refused(editor, "Bottom Paper's Illuminant Observer or Density Status does not match the system settings.");
-                ChoosePaper(Side(editor, 1), "Uncoated Natural");
+                m_screen.ChoosePaper(Editor.Side(editor, 1), "Papers", "Uncoated Natural");
                 Refused(editor, "No bottom side ink was selected");
-                ChooseInks(Side(editor, 1), "Orange");
+                m_screen.ChooseInks(Editor.Side(editor, 1), 0, "Spot Inks", "Orange");
                 Refused(editor, "Illuminant Observer or Density Status for Color [Orange] in Color Library [Spot Inks] is invalid for system settings.");
-                ChooseInks(Side(editor, 1), "Green");
-                Done(editor);
+                m_screen.ChooseInks(Editor.Side(editor, 1), 0, "Spot Inks", "Green");
+                Editor.Done(editor);
             });
             Assert.IsTrue(shown.IsDisposed);
             CollectionAssert.Contains(m_screen.ListedNames(), "E7");
@@ -180,32 +163,32 @@ namespace Tests
         [Test]
         public void DoneOnAStraightPressRefusesWithoutNamingASide()
         {
-            Create("Straight", editor =>
+            m_screen.Create("Straight", editor =>
             {
                 editor.ProjectEditorUserControl.PressItem = STRAIGHT;
                 Refused(editor, "No color bar was selected");
-                Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                Editor.Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
                 Refused(editor, "No paper was selected");
-                ChoosePaper(Side(editor, 0), "Gloss Bright White");
+                m_screen.ChoosePaper(Editor.Side(editor, 0), "Papers", "Gloss Bright White");
                 Refused(editor, "No ink was selected");
-                ChooseInks(Side(editor, 0), "Warm Red");
-                ChoosePaper(Side(editor, 0), "Newsprint");
+                m_screen.ChooseInks(Editor.Side(editor, 0), 0, "Spot Inks", "Warm Red");
+                m_screen.ChoosePaper(Editor.Side(editor, 0), "Papers", "Newsprint");
                 Refused(editor, "Paper's Illuminant Observer or Density Status does not match the system settings.");
-                Cancel(editor);
+                Editor.Cancel(editor);
             });
         }
 
         [Test]
         public void DoneAdoptsTheCommonSettingsOfPaperAndInksUnderWhichReflectanceColoursStayValid()
         {
-            Create("Adopted", editor =>
+            m_screen.Create("Adopted", editor =>
             {
                 editor.ProjectEditorUserControl.PressItem = STRAIGHT;
-                Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
-                ChoosePaper(Side(editor, 0), "Newsprint");
-                ChooseInks(Side(editor, 0), "Orange", "Green", "Violet");
+                Editor.Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                m_screen.ChoosePaper(Editor.Side(editor, 0), "Papers", "Newsprint");
+                m_screen.ChooseInks(Editor.Side(editor, 0), 0, "Spot Inks", "Orange", "Green", "Violet");
                 NamePressUserControl shown = UI.Find<NamePressUserControl>(editor);
-                Done(editor);
+                Editor.Done(editor);
                 Assert.AreEqual("eIllumC", UI.Field<Control>(shown, "m_lblIllumObsValue").Text);
                 Assert.AreEqual(ResourceBundleEDensityStatus.GetResourceBundle().GetString(EDensityStatus.eDS_I),
                                 UI.Field<Control>(shown, "m_lblDensityStatusValue").Text);
@@ -222,12 +205,12 @@ namespace Tests
         {
             byte[] before = File.ReadAllBytes(Path.Combine(m_screen.DataFolder, "ProjectTemplates.jtl"));
             FrmProjectEditor shown = null;
-            Edit("Coated 4-Colour", editor =>
+            m_screen.Edit("Coated 4-Colour", editor =>
             {
                 shown = editor;
                 editor.ProjectEditorUserControl.PressItem = SHEET_FED;
-                ClickWhileEnabled(Side(editor, 0), "m_btnIncrease", 3);
-                Cancel(editor);
+                ClickWhileEnabled(Editor.Side(editor, 0), "m_btnIncrease", 3);
+                Editor.Cancel(editor);
             });
             Assert.IsTrue(shown.IsDisposed);
             CollectionAssert.AreEqual(before, File.ReadAllBytes(Path.Combine(m_screen.DataFolder, "ProjectTemplates.jtl")));
@@ -270,82 +253,25 @@ namespace Tests
             return TargetColor.CreateSolid("Lab", "Tests", new ColorData(new ColorStructs.CIELABCOORD(l, a, b), EIllumObs.eIllumD50_2, EDensityStatus.eDS_T)).GetColor();
         }
 
-        private void Create(string strName, Action<FrmProjectEditor> drive)
-        {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                ((FrmChangeName)form).NameUserControl.ItemName = strName;
-                return DialogResult.OK;
-            });
-            Open(drive);
-            m_screen.Click("Create");
-        }
-
-        private void Edit(string strName, Action<FrmProjectEditor> drive)
-        {
-            Open(drive);
-            m_screen.Select(strName);
-            m_screen.Click("Edit");
-        }
-
-        private void Open(Action<FrmProjectEditor> drive)
-        {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                drive((FrmProjectEditor)form);
-                return DialogResult.None;
-            });
-        }
-
-        private static void Done(FrmProjectEditor editor)
-        {
-            UI.Click(UI.Field<Control>(editor, "m_btnDone"));
-        }
-
-        private static void Cancel(FrmProjectEditor editor)
-        {
-            UI.Click(UI.Field<Control>(editor, "m_btnClose"));
-        }
-
         /// <summary>
         /// Done leaves the editor open and says the message.
         /// </summary>
         private void Refused(FrmProjectEditor editor, string strMessage)
         {
             m_screen.Shower.Said.Clear();
-            Done(editor);
+            Editor.Done(editor);
             Assert.IsFalse(editor.IsDisposed, strMessage);
             CollectionAssert.AreEqual(new[] { strMessage }, m_screen.Shower.Said);
-        }
-
-        private static TabControl Tabs(FrmProjectEditor editor)
-        {
-            return UI.Find<TabControl>(editor.ProjectEditorUserControl.ColorBarTabbedPanel);
         }
 
         private static List<string> TabTitles(FrmProjectEditor editor)
         {
             List<string> titles = new List<string>();
-            foreach (TabPage page in Tabs(editor).TabPages)
+            foreach (TabPage page in Editor.Tabs(editor).TabPages)
             {
                 titles.Add(page.Text);
             }
             return titles;
-        }
-
-        private static PnlColorBar Side(FrmProjectEditor editor, int iTab)
-        {
-            return (PnlColorBar)Tabs(editor).TabPages[iTab].Controls[0];
-        }
-
-        private static List<string> Items(Control list)
-        {
-            List<string> items = new List<string>();
-            foreach (object item in UI.Find<System.Windows.Forms.ListBox>(list).Items)
-            {
-                items.Add(item.ToString());
-            }
-            return items;
         }
 
         private static void ClickLocation(PnlColorBar side, string strPanel, string strButton)
@@ -384,55 +310,6 @@ namespace Tests
             });
             UI.Click(UI.Field<Control>(side, "m_btnInks"));
             return labels;
-        }
-
-        /// <summary>
-        /// Picks a paper colour in the paper picker of the side and clicks OK.
-        /// </summary>
-        private void ChoosePaper(PnlColorBar side, string strColor)
-        {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                ChooseColor(UI.Field<ColorLibraryUserControl>(form, "m_colorLibraryUserControl"), "Papers", strColor);
-                UI.Click(UI.Field<Control>(form, "m_BtnOK"));
-                return DialogResult.OK;
-            });
-            UI.Click(UI.Field<Control>(side, "m_btnPaper"));
-        }
-
-        /// <summary>
-        /// Puts the given spot inks into the side's first wells in the ink changer and clicks OK.
-        /// </summary>
-        private void ChooseInks(PnlColorBar side, params string[] inks)
-        {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                FrmInkColorChanger changer = (FrmInkColorChanger)form;
-                for (int i = 0; i < inks.Length; i++)
-                {
-                    UI.Click(changer.InkWellSelectionUserControl.Controls[i]);
-                    ChooseColor(changer.ColorLibraryUserControl, "Spot Inks", inks[i]);
-                }
-                UI.Click(UI.Field<Control>(changer, "m_btnOK"));
-                return DialogResult.OK;
-            });
-            UI.Click(UI.Field<Control>(side, "m_btnInks"));
-        }
-
-        private static void ChooseColor(ColorLibraryUserControl library, string strLibrary, string strColor)
-        {
-            System.Windows.Forms.ListBox libraries = UI.Field<System.Windows.Forms.ListBox>(library, "m_lstLibraries");
-            libraries.SelectedIndex = libraries.Items.IndexOf(strLibrary);
-            System.Windows.Forms.ListBox colors = UI.Field<System.Windows.Forms.ListBox>(library, "m_lstColors");
-            for (int i = 0; i < colors.Items.Count; i++)
-            {
-                if (((TargetColor)colors.Items[i]).ColorName == strColor)
-                {
-                    colors.SelectedIndex = i;
-                    return;
-                }
-            }
-            Assert.Fail("No colour " + strColor + " in " + strLibrary);
         }
     }
 }

@@ -6,12 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using ATSIICore;
 using ATSIICore.Profiling;
-using ColorBarEditor;
-using ColorLibrary.UI;
 using JobData;
 using NUnit.Framework;
 using ProjectEditor;
-using ProjectEditor.PaperColorChooser;
 using ProjectEditor.View.UI;
 using XRite.ColorEnumerations;
 
@@ -21,24 +18,10 @@ namespace Tests
     /// The jobs of the Project Template Library screen, run from the screen as a user runs them.
     /// </summary>
     [TestFixture]
-    public class LibraryJobsTests
+    public class LibraryJobsTests : LibraryScreenTest
     {
         private const string COATED = "Coated 4-Colour";
         private const string PERFECTOR = "Perfector 5/3 with Spots";
-
-        private LibraryScreen m_screen;
-
-        [SetUp]
-        public void SetUp()
-        {
-            m_screen = new LibraryScreen();
-        }
-
-        [TearDown]
-        public void TearDown()
-        {
-            m_screen.Dispose();
-        }
 
         [Test]
         public void ListsEveryTemplateOfTheLibraryFile()
@@ -59,17 +42,16 @@ namespace Tests
             m_screen.Shower.Dialogs.Enqueue(TypeName("New Job"));
             string strIllumObsShown = null;
             string strDensityShown = null;
-            m_screen.Shower.Dialogs.Enqueue(form =>
+            m_screen.DriveEditor(editor =>
             {
-                FrmProjectEditor editor = (FrmProjectEditor)form;
                 Control namePress = UI.Field<Control>(editor.ProjectEditorUserControl, "m_namePressUserControl");
                 strIllumObsShown = UI.Field<Control>(namePress, "m_lblIllumObsValue").Text;
                 strDensityShown = UI.Field<Control>(namePress, "m_lblDensityStatusValue").Text;
                 editor.ProjectEditorUserControl.PressItem = "Straight 4-Colour Sheet-fed";
-                PnlColorBarOf(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
-                ChoosePaper(PnlColorBarOf(editor, 0), "Papers", "Coated White");
-                ChooseInk(PnlColorBarOf(editor, 0), 1, "Spot Inks", "Warm Red");
-                return Done(editor);
+                Editor.Side(editor, 0).ShowSelectedColorBars(null, "CMYK Solids 5mm");
+                m_screen.ChoosePaper(Editor.Side(editor, 0), "Papers", "Coated White");
+                m_screen.ChooseInks(Editor.Side(editor, 0), 1, "Spot Inks", "Warm Red");
+                Editor.Done(editor);
             });
             m_screen.Click("Create");
 
@@ -93,11 +75,10 @@ namespace Tests
         public void EditShowsTheStoredTemplateAndDoneWritesTheChange()
         {
             List<string> shown = new List<string>();
-            m_screen.Shower.Dialogs.Enqueue(form =>
+            m_screen.Edit(PERFECTOR, editor =>
             {
-                FrmProjectEditor editor = (FrmProjectEditor)form;
-                PnlColorBar top = PnlColorBarOf(editor, 0);
-                PnlColorBar bottom = PnlColorBarOf(editor, 1);
+                PnlColorBar top = Editor.Side(editor, 0);
+                PnlColorBar bottom = Editor.Side(editor, 1);
                 shown.Add(SelectedText(UI.Field<Control>(UI.Field<Control>(editor.ProjectEditorUserControl, "m_namePressUserControl"), "m_lbxPress")));
                 shown.Add(SelectedText(UI.Field<Control>(top, "m_ctrllstbxColorBarTier1")));
                 shown.Add(SelectedText(UI.Field<Control>(bottom, "m_ctrllstbxColorBarTier1")));
@@ -113,10 +94,8 @@ namespace Tests
                 });
                 UI.Click(UI.Field<Control>(editor.ProjectEditorUserControl, "m_btnTags"));
                 top.ShowSelectedColorBars("Gray Balance 4mm", "CMYK and 2 Spot 6mm");
-                return Done(editor);
+                Editor.Done(editor);
             });
-            m_screen.Select(PERFECTOR);
-            m_screen.Click("Edit");
 
             CollectionAssert.AreEqual(new[] { "Sheet-fed Perfector 8", "CMYK and 2 Spot 6mm", "CMYK Solids 5mm", "ColorbarOnTail", "1.5", "Spot colour critical" },
                                       shown);
@@ -132,7 +111,7 @@ namespace Tests
                 strProposed = UI.Find<Button>(form, b => b.Name == "m_btnEditBoxName").Text;
                 return TypeName("Perfector Copy")(form);
             });
-            m_screen.Shower.Dialogs.Enqueue(form => Done((FrmProjectEditor)form));
+            m_screen.DriveEditor(Editor.Done);
             m_screen.Select(PERFECTOR);
             m_screen.Click("Duplicate");
 
@@ -299,65 +278,6 @@ namespace Tests
                 UI.Find<TextBox>(form).Text = strName;
                 return DialogResult.OK;
             };
-        }
-
-        private static DialogResult PressOK(Form form)
-        {
-            UI.Click(UI.Field<Control>(form, "m_btnOK"));
-            return form.DialogResult;
-        }
-
-        private static DialogResult Done(FrmProjectEditor editor)
-        {
-            UI.Click(UI.Field<Control>(editor, "m_btnDone"));
-            return DialogResult.OK;
-        }
-
-        private static PnlColorBar PnlColorBarOf(FrmProjectEditor editor, int iSide)
-        {
-            return (PnlColorBar)UI.Find<TabControl>(editor.ProjectEditorUserControl.ColorBarTabbedPanel).TabPages[iSide].Controls[0];
-        }
-
-        /// <summary>
-        /// The paper picker: choose the paper in its colour libraries, then OK.
-        /// </summary>
-        private void ChoosePaper(PnlColorBar side, string strLibrary, string strPaper)
-        {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                ChooseColor(((FrmPaperColorChooser)form).ColorLibraryUserControl, strLibrary, strPaper);
-                UI.Click(UI.Field<Control>(form, "m_BtnOK"));
-                return form.DialogResult;
-            });
-            UI.Click(UI.Field<Control>(side, "m_btnPaper"));
-        }
-
-        /// <summary>
-        /// The ink changer: choose a well, choose its colour, then OK.
-        /// </summary>
-        private void ChooseInk(PnlColorBar side, int iWell, string strLibrary, string strInk)
-        {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                FrmInkColorChanger changer = (FrmInkColorChanger)form;
-                UI.Click(changer.InkWellSelectionUserControl.Controls[iWell]);
-                ChooseColor(changer.ColorLibraryUserControl, strLibrary, strInk);
-                return PressOK(form);
-            });
-            UI.Click(UI.Field<Control>(side, "m_btnInks"));
-        }
-
-        private static void ChooseColor(ColorLibraryUserControl colors, string strLibrary, string strColor)
-        {
-            UI.Field<ListBox>(colors, "m_lstLibraries").SelectedItem = strLibrary;
-            ListBox list = UI.Field<ListBox>(colors, "m_lstColors");
-            foreach (object color in list.Items)
-            {
-                if (color.ToString() == strColor)
-                {
-                    list.SelectedItem = color;
-                }
-            }
         }
 
         private static string SelectedText(Control scalableListBox)

@@ -6,7 +6,6 @@ using JobData;
 using NUnit.Framework;
 using ProjectEditor;
 using ProjectEditor.PaperColorChooser;
-using ProjectEditor.View.UI;
 
 namespace Tests
 {
@@ -15,24 +14,10 @@ namespace Tests
     /// user opens them, on the shipped data in a temporary folder.
     /// </summary>
     [TestFixture]
-    public class PickerJobsTests
+    public class PickerJobsTests : LibraryScreenTest
     {
         private const string STRAIGHT = "Coated 4-Colour";
         private const string PERFECTOR = "Perfector 5/3 with Spots";
-
-        private LibraryScreen m_screen;
-
-        [SetUp]
-        public void SetUp()
-        {
-            m_screen = new LibraryScreen();
-        }
-
-        [TearDown]
-        public void TearDown()
-        {
-            m_screen.Dispose();
-        }
 
         [Test]
         public void InksOfTheBottomSideArePickedIntoTheBackUnitsWellsAndSaved()
@@ -45,7 +30,7 @@ namespace Tests
                 Queue(editor, (FrmInkColorChanger changer) =>
                 {
                     ColorLibrary.UI.ColorLibraryUserControl colorLibrary = changer.ColorLibraryUserControl;
-                    libraries = Items(Named(colorLibrary, "m_lstLibraries"));
+                    libraries = UI.Items(Named(colorLibrary, "m_lstLibraries"));
                     foreach (Control well in changer.InkWellSelectionUserControl.Controls)
                     {
                         if (well.Visible)
@@ -55,10 +40,10 @@ namespace Tests
                         }
                     }
                     UI.Click(changer.InkWellSelectionUserControl.Controls[2]);
-                    Pick(colorLibrary, "Spot Inks", "Warm Red");
+                    Editor.ChooseColor(colorLibrary, "Spot Inks", "Warm Red");
                     UI.Click(UI.Find<Button>(changer, b => b.Text == "OK"));
                 });
-                UI.Click(UI.Field<Control>(Side(editor, 1), "m_btnInks"));
+                UI.Click(UI.Field<Control>(Editor.Side(editor, 1), "m_btnInks"));
             });
 
             CollectionAssert.AreEqual(new[] { "6", "7", "8" }, labels);
@@ -84,14 +69,14 @@ namespace Tests
                 Queue(editor, (FrmPaperColorChooser chooser) =>
                 {
                     strCaption = UI.Find<Label>(chooser.ColorLibraryUserControl, l => l.Name == "m_lblColors").Text;
-                    libraries = Items(Named(chooser.ColorLibraryUserControl, "m_lstLibraries"));
+                    libraries = UI.Items(Named(chooser.ColorLibraryUserControl, "m_lstLibraries"));
                     shownAtStart = PaperNames(chooser);
-                    chosenColor = Pick(chooser.ColorLibraryUserControl, "Papers", "Uncoated Natural").GetColor();
+                    chosenColor = Editor.ChooseColor(chooser.ColorLibraryUserControl, "Papers", "Uncoated Natural").GetColor();
                     shownAfterChoice = PaperNames(chooser);
                     swatch = UI.Field<Control>(chooser, "m_tbColorSwatch").BackColor;
                     UI.Click(UI.Field<Control>(chooser, "m_BtnOK"));
                 });
-                UI.Click(UI.Field<Control>(Side(editor, 0), "m_btnPaper"));
+                UI.Click(UI.Field<Control>(Editor.Side(editor, 0), "m_btnPaper"));
             });
 
             Assert.AreEqual("Papers", strCaption);
@@ -110,16 +95,16 @@ namespace Tests
                 Queue(editor, (FrmInkColorChanger changer) =>
                 {
                     UI.Click(changer.InkWellSelectionUserControl.Controls[0]);
-                    Pick(changer.ColorLibraryUserControl, "Spot Inks", "Green");
+                    Editor.ChooseColor(changer.ColorLibraryUserControl, "Spot Inks", "Green");
                     UI.Click(UI.Field<Control>(changer, "m_btnClose"));
                 });
-                UI.Click(UI.Field<Control>(Side(editor, 0), "m_btnInks"));
+                UI.Click(UI.Field<Control>(Editor.Side(editor, 0), "m_btnInks"));
                 Queue(editor, (FrmPaperColorChooser chooser) =>
                 {
-                    Pick(chooser.ColorLibraryUserControl, "Papers", "Gloss Bright White");
+                    Editor.ChooseColor(chooser.ColorLibraryUserControl, "Papers", "Gloss Bright White");
                     UI.Click(UI.Field<Control>(chooser, "m_btnClose"));
                 });
-                UI.Click(UI.Field<Control>(Side(editor, 1), "m_btnPaper"));
+                UI.Click(UI.Field<Control>(Editor.Side(editor, 1), "m_btnPaper"));
             });
 
             Project saved = m_screen.Load(PERFECTOR);
@@ -144,8 +129,8 @@ namespace Tests
                     ListBox right = UI.Find<ListBox>(UI.Field<Control>(UI.Field<Control>(notes, "m_userControlJobNotes"), "m_listBoxTouchScreenScrollUserControlDest"));
                     Control add = UI.Find<Button>(notes, b => b.Name == "m_btnAddNote");
                     Control remove = UI.Find<Button>(notes, b => b.Name == "m_btnRemoveNote");
-                    source = Items(left);
-                    atStart = Items(right);
+                    source = UI.Items(left);
+                    atStart = UI.Items(right);
                     addEnabled[0] = add.Enabled;
                     removeEnabled[0] = remove.Enabled;
                     left.SelectedItem = FindItem(left, "Rush job");
@@ -154,7 +139,7 @@ namespace Tests
                     left.SelectedItem = FindItem(left, "Customer approval on press");
                     UI.Click(add);
                     UI.Click(add);
-                    afterAdds = Items(right);
+                    afterAdds = UI.Items(right);
                     right.SelectedItem = FindItem(right, "Check register before the run");
                     removeEnabled[1] = remove.Enabled;
                     UI.Click(remove);
@@ -187,15 +172,11 @@ namespace Tests
         /// </summary>
         private void EditThenDone(string strName, Action<FrmProjectEditor> steps)
         {
-            m_screen.Shower.Dialogs.Enqueue(form =>
+            m_screen.Edit(strName, editor =>
             {
-                FrmProjectEditor editor = (FrmProjectEditor)form;
                 steps(editor);
-                UI.Click(UI.Field<Control>(editor, "m_btnDone"));
-                return editor.DialogResult;
+                Editor.Done(editor);
             });
-            m_screen.Select(strName);
-            m_screen.Click("Edit");
             CollectionAssert.IsEmpty(m_screen.Shower.Said);
             CollectionAssert.IsEmpty(m_screen.Shower.Dialogs);
         }
@@ -213,27 +194,6 @@ namespace Tests
                 form.Dispose();
                 return result;
             });
-        }
-
-        /// <summary>
-        /// The colour bar page of a side: 0 top, 1 bottom.
-        /// </summary>
-        private static PnlColorBar Side(FrmProjectEditor editor, int iSide)
-        {
-            TabControl tabs = UI.Find<TabControl>(editor.ProjectEditorUserControl.ColorBarTabbedPanel);
-            return (PnlColorBar)tabs.TabPages[iSide].Controls[0];
-        }
-
-        /// <summary>
-        /// Chooses a library, then one of its colours, in a colour library control.
-        /// </summary>
-        private static ATSIICore.Targets.TargetColor Pick(ColorLibrary.UI.ColorLibraryUserControl colorLibrary, string strLibrary, string strColor)
-        {
-            ListBox lstLibraries = Named(colorLibrary, "m_lstLibraries");
-            lstLibraries.SelectedItem = strLibrary;
-            ListBox lstColors = Named(colorLibrary, "m_lstColors");
-            lstColors.SelectedItem = FindItem(lstColors, strColor);
-            return (ATSIICore.Targets.TargetColor)lstColors.SelectedItem;
         }
 
         private static string[] PaperNames(FrmPaperColorChooser chooser)
@@ -256,16 +216,6 @@ namespace Tests
                 }
             }
             throw new ArgumentException(strText + " is not listed");
-        }
-
-        private static List<string> Items(ListBox list)
-        {
-            List<string> texts = new List<string>();
-            foreach (object item in list.Items)
-            {
-                texts.Add(Text(item));
-            }
-            return texts;
         }
 
         private static string Text(object item)

@@ -21,36 +21,16 @@ namespace Tests
     /// InkUnitHelper, ProjectEditorHelper and SmallNameUserControl.
     /// </summary>
     [TestFixture]
-    public class ProfilingHelpAndCallsTests
+    public class ProfilingHelpAndCallsTests : LibraryScreenTest
     {
         private const string TEMPLATE = "Coated 4-Colour";
-
-        private LibraryScreen m_screen;
-
-        [SetUp]
-        public void SetUp()
-        {
-            m_screen = new LibraryScreen();
-        }
-
-        [TearDown]
-        public void TearDown()
-        {
-            m_screen.Dispose();
-        }
 
         /// <summary>
         /// Opens the template in the editor; the answer drives the editor and returns.
         /// </summary>
         private void Edit(Action<FrmProjectEditor> answer)
         {
-            m_screen.Shower.Dialogs.Enqueue(form =>
-            {
-                answer((FrmProjectEditor)form);
-                return DialogResult.OK;
-            });
-            m_screen.Select(TEMPLATE);
-            m_screen.Click("Edit");
+            m_screen.Edit(TEMPLATE, answer);
             Assert.AreEqual(0, m_screen.Shower.Dialogs.Count, "the editor was not opened");
         }
 
@@ -60,16 +40,6 @@ namespace Tests
         private static ProjectEditorController ControllerOf(FrmProjectEditor editor)
         {
             return (ProjectEditorController)UI.Field<Delegate>(editor, "eProfilingButtonClicked").Target;
-        }
-
-        private static List<string> Items(ListBox list)
-        {
-            List<string> items = new List<string>();
-            foreach (object item in list.Items)
-            {
-                items.Add(item.ToString());
-            }
-            return items;
         }
 
         [Test]
@@ -88,9 +58,9 @@ namespace Tests
                     ListBox targets = UI.Field<ListBox>(viewer, "m_lstTargets");
                     ListBox environments = UI.Field<ListBox>(viewer, "m_lstEnvironments");
                     ListBox options = UI.Field<ListBox>(viewer, "m_lstOptions");
-                    CollectionAssert.AreEqual(new[] { "Coated Paper Target", "Uncoated Paper Target", "Newsprint Target" }, Items(targets));
-                    CollectionAssert.AreEqual(new[] { "Pressroom D50 Viewing Booth", "Office Daylight" }, Items(environments));
-                    CollectionAssert.AreEqual(new[] { "Standard Profile", "High Quality Profile" }, Items(options));
+                    CollectionAssert.AreEqual(new[] { "Coated Paper Target", "Uncoated Paper Target", "Newsprint Target" }, UI.Items(targets));
+                    CollectionAssert.AreEqual(new[] { "Pressroom D50 Viewing Booth", "Office Daylight" }, UI.Items(environments));
+                    CollectionAssert.AreEqual(new[] { "Standard Profile", "High Quality Profile" }, UI.Items(options));
                     Assert.IsNull(targets.SelectedItem);
                     targets.SelectedIndex = 2;
                     environments.SelectedIndex = 1;
@@ -99,7 +69,7 @@ namespace Tests
                     return viewer.DialogResult;
                 });
                 ControllerOf(editor).ProfilingButtonClickedEvenHandler();
-                UI.Click(UI.Field<Control>(editor, "m_btnDone"));
+                Editor.Done(editor);
             });
             CollectionAssert.IsEmpty(m_screen.Shower.Said);
 
@@ -120,7 +90,7 @@ namespace Tests
                     return DialogResult.Cancel;
                 });
                 ControllerOf(editor).ProfilingButtonClickedEvenHandler();
-                UI.Click(UI.Field<Control>(editor, "m_btnClose"));
+                Editor.Cancel(editor);
             });
             CollectionAssert.AreEqual(new[] { "Newsprint Target", "Office Daylight", "High Quality Profile" }, reopened);
         }
@@ -141,7 +111,7 @@ namespace Tests
             Edit(editor =>
             {
                 strEditorPage = HelpPageOf(editor);
-                UI.Click(UI.Field<Control>(editor, "m_btnClose"));
+                Editor.Cancel(editor);
             });
             Assert.IsTrue(File.Exists(strEditorPage), strEditorPage);
             Assert.AreEqual("JTE_Editor.htm", Path.GetFileName(strEditorPage));

@@ -5,9 +5,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using ATSIICore;
 using ATSIICore.Profiling;
+using ATSIICore.Targets;
 using ATSIICore.Util;
+using ColorBarEditor;
+using ColorLibrary.UI;
 using GenericGUI;
 using JobData;
+using LibraryUI;
+using NUnit.Framework;
+using ProjectEditor;
+using ProjectEditor.View.UI;
 using ProjectLibrary;
 using XRite.Help.UI;
 using XRite.Utility.IniFile;
@@ -166,6 +173,76 @@ namespace Tests
             return new ProjectDataSourceFactory().CreateTemplateProjectDataSource(Settings, null, Ats2IniFile).LoadProject(strName);
         }
 
+        /// <summary>
+        /// Queues the answer that drives the editor the next Create, Duplicate or Edit opens; the
+        /// drive ends with Done or Cancel.
+        /// </summary>
+        public void DriveEditor(Action<FrmProjectEditor> drive)
+        {
+            Shower.Dialogs.Enqueue(form =>
+            {
+                drive((FrmProjectEditor)form);
+                return DialogResult.None;
+            });
+        }
+
+        /// <summary>
+        /// Creates a template of the name: the name dialog is answered, then the editor is driven.
+        /// </summary>
+        public void Create(string strName, Action<FrmProjectEditor> drive)
+        {
+            Shower.Dialogs.Enqueue(form =>
+            {
+                ((FrmChangeName)form).NameUserControl.ItemName = strName;
+                return DialogResult.OK;
+            });
+            DriveEditor(drive);
+            Click("Create");
+        }
+
+        /// <summary>
+        /// Edits the template of the name in the editor, driven as given.
+        /// </summary>
+        public void Edit(string strName, Action<FrmProjectEditor> drive)
+        {
+            DriveEditor(drive);
+            Select(strName);
+            Click("Edit");
+        }
+
+        /// <summary>
+        /// Chooses a paper colour in the paper picker of the side, then OK.
+        /// </summary>
+        public void ChoosePaper(PnlColorBar side, string strLibrary, string strPaper)
+        {
+            Shower.Dialogs.Enqueue(form =>
+            {
+                Editor.ChooseColor(UI.Field<ColorLibraryUserControl>(form, "m_colorLibraryUserControl"), strLibrary, strPaper);
+                UI.Click(UI.Field<Control>(form, "m_BtnOK"));
+                return form.DialogResult;
+            });
+            UI.Click(UI.Field<Control>(side, "m_btnPaper"));
+        }
+
+        /// <summary>
+        /// Puts the inks into the side's wells from the given one on in the ink changer, then OK.
+        /// </summary>
+        public void ChooseInks(PnlColorBar side, int iFirstWell, string strLibrary, params string[] inks)
+        {
+            Shower.Dialogs.Enqueue(form =>
+            {
+                FrmInkColorChanger changer = (FrmInkColorChanger)form;
+                for (int i = 0; i < inks.Length; i++)
+                {
+                    UI.Click(changer.InkWellSelectionUserControl.Controls[iFirstWell + i]);
+                    Editor.ChooseColor(changer.ColorLibraryUserControl, strLibrary, inks[i]);
+                }
+                UI.Click(UI.Field<Control>(changer, "m_btnOK"));
+                return form.DialogResult;
+            });
+            UI.Click(UI.Field<Control>(side, "m_btnInks"));
+        }
+
         public void Dispose()
         {
             if (!Form.IsDisposed)
@@ -173,6 +250,78 @@ namespace Tests
                 Form.Dispose();
             }
             Directory.Delete(DataFolder, true);
+        }
+    }
+
+    /// <summary>
+    /// A fixture on the library screen: a new screen for each test, disposed after it.
+    /// </summary>
+    public abstract class LibraryScreenTest
+    {
+        protected LibraryScreen m_screen;
+
+        [SetUp]
+        public void SetUp()
+        {
+            m_screen = new LibraryScreen();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            m_screen.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Drives the Project Template Editor as a user does.
+    /// </summary>
+    public static class Editor
+    {
+        public static void Done(FrmProjectEditor editor)
+        {
+            UI.Click(UI.Field<Control>(editor, "m_btnDone"));
+        }
+
+        public static void Cancel(FrmProjectEditor editor)
+        {
+            UI.Click(UI.Field<Control>(editor, "m_btnClose"));
+        }
+
+        /// <summary>
+        /// The tabs of the colour bar pages, one for each side.
+        /// </summary>
+        public static TabControl Tabs(FrmProjectEditor editor)
+        {
+            return UI.Find<TabControl>(editor.ProjectEditorUserControl.ColorBarTabbedPanel);
+        }
+
+        /// <summary>
+        /// The colour bar page of a side: 0 top, 1 bottom.
+        /// </summary>
+        public static PnlColorBar Side(FrmProjectEditor editor, int iSide)
+        {
+            return (PnlColorBar)Tabs(editor).TabPages[iSide].Controls[0];
+        }
+
+        /// <summary>
+        /// Chooses a library, then one of its colours, in a colour library control.
+        /// </summary>
+        public static TargetColor ChooseColor(ColorLibraryUserControl library, string strLibrary, string strColor)
+        {
+            ListBox libraries = UI.Field<ListBox>(library, "m_lstLibraries");
+            libraries.SelectedIndex = libraries.Items.IndexOf(strLibrary);
+            ListBox colors = UI.Field<ListBox>(library, "m_lstColors");
+            for (int i = 0; i < colors.Items.Count; i++)
+            {
+                if (((TargetColor)colors.Items[i]).ColorName == strColor)
+                {
+                    colors.SelectedIndex = i;
+                    return (TargetColor)colors.SelectedItem;
+                }
+            }
+            Assert.Fail("No colour " + strColor + " in " + strLibrary);
+            return null;
         }
     }
 
@@ -206,6 +355,19 @@ namespace Tests
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
                            .Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The texts of the items of a list: a ListBox, or a control that holds one.
+        /// </summary>
+        public static List<string> Items(Control list)
+        {
+            List<string> items = new List<string>();
+            foreach (object item in (list as ListBox ?? Find<ListBox>(list)).Items)
+            {
+                items.Add(item.ToString());
+            }
+            return items;
         }
 
         /// <summary>
