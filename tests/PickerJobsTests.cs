@@ -121,6 +121,7 @@ namespace Tests
             List<string> afterAdds = null;
             bool[] addEnabled = new bool[2];
             bool[] removeEnabled = new bool[2];
+            bool listsOnDialog = false;
             EditThenDone(STRAIGHT, editor =>
             {
                 Queue(editor, (FrmJobNotes notes) =>
@@ -129,6 +130,7 @@ namespace Tests
                     ListBox right = UI.Find<ListBox>(UI.Field<Control>(UI.Field<Control>(notes, "m_userControlJobNotes"), "m_listBoxTouchScreenScrollUserControlDest"));
                     Control add = UI.Find<Button>(notes, b => b.Name == "m_btnAddNote");
                     Control remove = UI.Find<Button>(notes, b => b.Name == "m_btnRemoveNote");
+                    listsOnDialog = left.FindForm() == notes && right.FindForm() == notes;
                     source = UI.Items(left);
                     atStart = UI.Items(right);
                     addEnabled[0] = add.Enabled;
@@ -148,6 +150,7 @@ namespace Tests
                 UI.Click(UI.Field<Control>(editor.ProjectEditorUserControl, "m_btnTags"));
             });
 
+            Assert.IsTrue(listsOnDialog);
             Assert.AreEqual(7, source.Count);
             CollectionAssert.AreEqual(new[] { "Check register before the run", "Match the signed proof" }, atStart);
             CollectionAssert.AreEqual(new[] { false, true }, addEnabled);
