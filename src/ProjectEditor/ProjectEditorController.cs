@@ -350,9 +350,9 @@ namespace ProjectEditor
             {
                 m_projectEditorModel.ValidateFrontInks();
             }
-            catch (Exception s)
+            catch (Exception ex)
             {
-                if (s is ExceptionInvalidIllumObsOrDensityStatus)
+                if (ex is ExceptionInvalidIllumObsOrDensityStatus)
                 {
                     if (TryToSetProjectDensityStatusAndIllumObsToCommonTargetColorSettings(isPerfected))
                     {
@@ -361,7 +361,7 @@ namespace ProjectEditor
                     }
                     else
                     {
-                        var message = string.Format(ResourceBundleProjectLibrary.GetResourceBundleProjectLibrary().GetString("Illuminant Observer or Density Status for Color [{0}] in Color Library [{1}] is invalid for system settings."), (s as ExceptionInvalidIllumObsOrDensityStatus).ColorName, (s as ExceptionInvalidIllumObsOrDensityStatus).ColorGroup);
+                        var message = string.Format(ResourceBundleProjectLibrary.GetResourceBundleProjectLibrary().GetString("Illuminant Observer or Density Status for Color [{0}] in Color Library [{1}] is invalid for system settings."), (ex as ExceptionInvalidIllumObsOrDensityStatus).ColorName, (ex as ExceptionInvalidIllumObsOrDensityStatus).ColorGroup);
 
                         throw new ApplicationException(message);
                     }
@@ -417,9 +417,9 @@ namespace ProjectEditor
                 {
                     m_projectEditorModel.ValidateBackInks();
                 }
-                catch (Exception s)
+                catch (Exception ex)
                 {
-                    if (s is ExceptionInvalidIllumObsOrDensityStatus)
+                    if (ex is ExceptionInvalidIllumObsOrDensityStatus)
                     {
                         if (TryToSetProjectDensityStatusAndIllumObsToCommonTargetColorSettings(isPerfected))
                         {
@@ -428,7 +428,7 @@ namespace ProjectEditor
                         }
                         else
                         {
-                            var message = string.Format(ResourceBundleProjectLibrary.GetResourceBundleProjectLibrary().GetString("Illuminant Observer or Density Status for Color [{0}] in Color Library [{1}] is invalid for system settings."), (s as ExceptionInvalidIllumObsOrDensityStatus).ColorName, (s as ExceptionInvalidIllumObsOrDensityStatus).ColorGroup);
+                            var message = string.Format(ResourceBundleProjectLibrary.GetResourceBundleProjectLibrary().GetString("Illuminant Observer or Density Status for Color [{0}] in Color Library [{1}] is invalid for system settings."), (ex as ExceptionInvalidIllumObsOrDensityStatus).ColorName, (ex as ExceptionInvalidIllumObsOrDensityStatus).ColorGroup);
 
                             throw new ApplicationException(message);
                         }
