@@ -301,8 +301,7 @@ namespace ProjectEditor
             {
                 // This hands back whatever the list control holds as its DataSource. It stays
                 // unset until SourceData is first assigned.
-                ArrayList lineData = m_listBoxTouchScreenScrollUserControlSource.DataSource;
-                return lineData;
+                return m_listBoxTouchScreenScrollUserControlSource.DataSource;
             }
 
             set
@@ -321,8 +320,7 @@ namespace ProjectEditor
         {
             get
             {
-                ArrayList lineData = m_listBoxTouchScreenScrollUserControlDest.DataSource;
-                return lineData;
+                return m_listBoxTouchScreenScrollUserControlDest.DataSource;
             }
 
             set
