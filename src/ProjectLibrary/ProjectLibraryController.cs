@@ -374,9 +374,9 @@ namespace ProjectLibrary
                             // checks see the library as it is now.
                             m_model.ReloadItemNames();
 
-                            foreach (Project importProject1 in projects)
+                            foreach (Project importProject in projects)
                             {
-                                project = importProject1;
+                                project = importProject;
 
                                 // A name already in the library is treated as a clash. Yes
                                 // overwrites it, No asks for a new name, and Cancel skips just
