@@ -11,15 +11,15 @@ namespace ProjectEditor
 		/// <summary>
 		/// Build the wide tolerance user controls (left and right)
 		/// </summary>
-		public virtual void Build(IWideToleranceView view1, IWideToleranceView view2, Project jt)
+		public virtual void Build(IWideToleranceView frontView, IWideToleranceView backView, Project jt)
 		{
-			// true binds this factor to the front side, and the first view is the front one.
-			ProjectWideToleranceFactor model1 = new ProjectWideToleranceFactor(jt, true);
-			new WideTolerancePresenter(view1, new WideToleranceModel(model1));
+			// true binds this factor to the front side.
+			ProjectWideToleranceFactor frontFactor = new ProjectWideToleranceFactor(jt, true);
+			new WideTolerancePresenter(frontView, new WideToleranceModel(frontFactor));
 
 			// false binds this factor to the back side.
-			ProjectWideToleranceFactor model2 = new ProjectWideToleranceFactor(jt, false);
-			new WideTolerancePresenter(view2, new WideToleranceModel(model2));
+			ProjectWideToleranceFactor backFactor = new ProjectWideToleranceFactor(jt, false);
+			new WideTolerancePresenter(backView, new WideToleranceModel(backFactor));
 		}
 	}
 }
