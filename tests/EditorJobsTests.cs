@@ -30,9 +30,9 @@ namespace Tests
         private const string PERFECTOR_TEMPLATE = "Perfector 5/3 with Spots";
 
         [Test]
-        public void E1_PressChoiceSetsTheTabsAndTheInkUnitLabels()
+        public void PressChoiceSetsTheTabsAndTheInkUnitLabels()
         {
-            m_screen.Create("E1", editor =>
+            m_screen.Create("Press Choice", editor =>
             {
                 CollectionAssert.AreEqual(new[] { STRAIGHT, SHEET_FED, WEB }, UI.Items(UI.Field<Control>(UI.Find<NamePressUserControl>(editor), "m_lbxPress")));
                 editor.ProjectEditorUserControl.PressItem = STRAIGHT;
@@ -49,7 +49,7 @@ namespace Tests
         }
 
         [Test]
-        public void E2_ColourBarsOfBothTiersAndTheLocationOfEachSideAreStoredAndANewTemplateStartsAtThem()
+        public void ColourBarsOfBothTiersAndTheLocationOfEachSideAreStoredAndANewTemplateStartsAtThem()
         {
             m_screen.Edit(PERFECTOR_TEMPLATE, editor =>
             {
@@ -69,7 +69,7 @@ namespace Tests
             Assert.AreEqual(EColorbarLocation.ColorbarOnTail, stored.EColorBarLocationFront);
             Assert.AreEqual(EColorbarLocation.ColorbarOnGripper, stored.EColorBarLocationBack);
 
-            m_screen.Create("E2", editor =>
+            m_screen.Create("Remembered Locations", editor =>
             {
                 editor.ProjectEditorUserControl.PressItem = WEB;
                 Assert.AreEqual(EColorbarLocation.ColorbarOnTail, Editor.Side(editor, 0).ColorBarLocation);
@@ -79,7 +79,7 @@ namespace Tests
         }
 
         [Test]
-        public void E2_WithTheCapricornOptionTheCapricornGripperTailPanelIsShownAndUsed()
+        public void WithTheCapricornOptionTheCapricornGripperTailPanelIsShownAndUsed()
         {
             string strProgramFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "jtl-" + Guid.NewGuid().ToString("N"))).FullName;
             File.WriteAllText(Path.Combine(strProgramFolder, "Options.htm"), "<html><option name=\"Capricorn\" value=\"true\"/></html>");
@@ -108,7 +108,7 @@ namespace Tests
         }
 
         [Test]
-        public void E3_EachSidesWideToleranceMovesWithinItsRangeAndIsStored()
+        public void EachSidesWideToleranceMovesWithinItsRangeAndIsStored()
         {
             m_screen.Edit(PERFECTOR_TEMPLATE, editor =>
             {
@@ -125,10 +125,10 @@ namespace Tests
         }
 
         [Test]
-        public void E7_DoneRefusesNamingTheSideOfAPerfectingPressThenSavesAndCloses()
+        public void DoneRefusesNamingTheSideOfAPerfectingPressThenSavesAndCloses()
         {
             FrmProjectEditor shown = null;
-            m_screen.Create("E7", editor =>
+            m_screen.Create("Validated Perfector", editor =>
             {
                 shown = editor;
                 Refused(editor, "No press was selected");
@@ -152,8 +152,8 @@ namespace Tests
                 Editor.Done(editor);
             });
             Assert.IsTrue(shown.IsDisposed);
-            CollectionAssert.Contains(m_screen.ListedNames(), "E7");
-            Project stored = m_screen.Load("E7");
+            CollectionAssert.Contains(m_screen.ListedNames(), "Validated Perfector");
+            Project stored = m_screen.Load("Validated Perfector");
             Assert.AreEqual(SHEET_FED, stored.StrPress);
             Assert.AreEqual(new[] { "Coated White", "Uncoated Natural", "Warm Red", "Reflex Blue", "Green" },
                             new[] { stored.StrPaperReflColName, stored.StrBackPaperReflColName, stored.ArrStrFrontInkColorNames[0], stored.ArrStrFrontInkColorNames[1], stored.ArrStrBackInkColorNames[0] });
@@ -201,7 +201,7 @@ namespace Tests
         }
 
         [Test]
-        public void E8_CancelClosesTheEditorAndSavesNothing()
+        public void CancelClosesTheEditorAndSavesNothing()
         {
             byte[] before = File.ReadAllBytes(Path.Combine(m_screen.DataFolder, "ProjectTemplates.jtl"));
             FrmProjectEditor shown = null;

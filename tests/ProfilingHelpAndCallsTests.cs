@@ -17,7 +17,7 @@ using XRite.ColorEnumerations;
 namespace Tests
 {
     /// <summary>
-    /// Profiling behind its purchased option (E9), the help pages (E10), and the public calls
+    /// Profiling behind its purchased option, the help pages, and the public calls
     /// InkUnitHelper, ProjectEditorHelper and SmallNameUserControl.
     /// </summary>
     [TestFixture]
